@@ -2,7 +2,13 @@ using UnityEngine;
 using ChartboostSDK;
 
 public class ChatboostAds : MonoBehaviour {
+    public static ChatboostAds chart_AdsInstance;
     private bool showInterstitial = true;
+
+    private void Awake()
+    {
+        chart_AdsInstance = this;
+    }
 
     private void Start()
     {

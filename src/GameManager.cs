@@ -99,7 +99,7 @@ public class GameManager : MonoBehaviour {
 		{
 			if (PlayerPrefs.GetInt("NoAds") < 1)
 			{				
-				chart_Ads.chart_AdsInstance.ShowAds();
+				ChatboostAds.chart_AdsInstance.showAds();
 				LevelManager.isPauseBacktoHome = false;
 			}
 		}
@@ -470,7 +470,7 @@ public class GameManager : MonoBehaviour {
 	}
 	public void LeveltoSelMenu() {
 		if (PlayerPrefs.GetInt("NoAds") < 1) {
-			chart_Ads.chart_AdsInstance.ShowAds();
+			ChatboostAds.chart_AdsInstance.showAds();
 		}
 		if(colorMenuObj != null) {
 		

@@ -90,7 +90,7 @@ public class UnityAdsExample : MonoBehaviour {
 	}
 	public void FreeCashMenu ()
 	{
-		if (PlayerPrefs.GetInt ("NoAds") == 1) 
+		if (PlayerPrefs.GetInt ("NoAds") >= 1) 
 		{
 		} else 
 		{

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class PlayerSR : MonoBehaviour {
+	public bool steeringWheelControl;
+}

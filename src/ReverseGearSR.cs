@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class ReverseGearSR : MonoBehaviour {
+	public static bool isReverseGear;
+}
