@@ -220,7 +220,7 @@ public class GameManager : MonoBehaviour {
 		// refreshed to reflect the unlock.
 		PlayerPrefs.SetInt("UnlockAll",2);
 		successPromptUnlockObj.SetActive(false);
-		carpowerObj.SetSelectedCar();return;
+		carpowerObj.SetSelectedCar();
 	
 	}
 
